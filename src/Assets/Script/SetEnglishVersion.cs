@@ -1,0 +1,14 @@
+using UnityEngine;
+
+public class SetEnglishVersion : MonoBehaviour
+{
+	tk2dSprite sprite;
+	void Start ()
+	{
+	}
+	
+	void Update ()
+	{
+	
+	}
+}
