@@ -33,6 +33,11 @@ static class Play
 			Host.Exec(command);
 	}
 
+	public static void Swipe(float fromX, float toX, float y, float seconds)
+	{
+		Do("mouse " + fromX + " " + y, "down", "run " + seconds / 2, "mouse " + toX + " " + y, "run " + seconds / 2, "up", "run 0.5");
+	}
+
 	public static bool Printed(string text) { return output.ToString().Contains(text); }
 	public static T Get<T>(string name) where T : Component { return GameObject.Find(name).GetComponent<T>(); }
 	public static Transform At(string name) { return GameObject.Find(name).transform; }

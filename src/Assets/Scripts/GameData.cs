@@ -61,6 +61,7 @@ public class GameData : MonoBehaviour
 	public static IEnumerator WaitAndLoadLevel(float waitTime)
     {
         yield return new WaitForSeconds(waitTime);
+		changeScene.changeSceneName = "Level" + currentLevel;
 		if(currentLevel > 20)
 			Application.LoadLevel("Chooselevel");
 		else
