@@ -143,7 +143,8 @@ public class MenuTests
 		float progress = float.Parse(Play.Get<tk2dTextMesh>("Progress").text);
 		Play.Do("run 0.3");
 		Assert.True(float.Parse(Play.Get<tk2dTextMesh>("Progress").text) > progress);
+		Assert.False(Play.Printed("Scene Level1"));
 		Play.Do("run 0.3");
-		Assert.True(Play.Printed("'Level1'"));
+		Assert.True(Play.Printed("Scene Level1"));
 	}
 }
