@@ -108,7 +108,6 @@ namespace UnityEngine
 	{
 		public Vector3 point;
 		public float distance;
-		public Collider collider;
 	}
 
 	public static class Mathf

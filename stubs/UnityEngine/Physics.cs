@@ -77,7 +77,7 @@ namespace UnityEngine
 			}
 			if (inside || near > far)
 				return false;
-			hit = new RaycastHit { point = o + d * near, distance = near, collider = this };
+			hit = new RaycastHit { point = o + d * near, distance = near };
 			return true;
 		}
 
