@@ -141,6 +141,11 @@ public class LevelTests
 		Play.Load("Level1");
 		Play.Do("place Car 0 0.5 0 10", "run 5", "click Next", "run 2.1");
 		Assert.True(Play.Printed("Scene Level2"));
+		Play.Load("Level20");
+		GameData.currentLevel = 20;
+		Play.Do("place Car 0 0.5 0 10", "run 5");
+		Play.Get<tk2dUIItem>("Next").Click();
+		Assert.Null(GameObject.Find("LoadingWidget"));
 	}
 
 	[Fact]

@@ -130,6 +130,7 @@ public class GameWinMenu : MonoBehaviour
 		if(GameData.currentLevel > GameData.totalLevel)
 		{
 			GameData.LoadChooseLevel(); 	
+			return;
 		}
 		
 		GameData.InstantiateLoading();
