@@ -25,7 +25,7 @@ public class AdTests
 	}
 
 	[Fact]
-	public void J7_LoadingScreenShowsTheBannerAndATapOpensItsLink()
+	public void LoadingScreenShowsTheBannerAndATapOpensItsLink()
 	{
 		TapBanner(AdServer.Start(0), true);
 		Assert.NotEmpty(Play.Get<UITexture>("Banner").material.mainTexture.bytes);

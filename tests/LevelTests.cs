@@ -20,7 +20,7 @@ public class LevelTests
 	}
 
 	[Fact]
-	public void J8_GasBrakeSteeringClockAndCameras()
+	public void GasBrakeSteeringClockAndCameras()
 	{
 		Play.Start("Level1");
 		Car car = Play.Get<Car>("Car");
@@ -67,7 +67,7 @@ public class LevelTests
 	}
 
 	[Fact]
-	public void J9_PauseFreezesClockAndCarAndItsMenuLeads()
+	public void PauseFreezesClockAndCarAndItsMenuLeads()
 	{
 		Play.Start("Level1");
 		Play.Do("push Car 0 0 5", "click Stop", "run 1");
@@ -87,7 +87,7 @@ public class LevelTests
 	}
 
 	[Fact]
-	public void J10_ConeCostsThreeSecondsOnceWallEndsTheGame()
+	public void ConeCostsThreeSecondsOnceWallEndsTheGame()
 	{
 		Play.Start("Level1");
 		float time = GameData.gameTime;
@@ -128,7 +128,7 @@ public class LevelTests
 	}
 
 	[Fact]
-	public void J11_ParkingWinsWithStarsSavesTheGradeAndGoesOn()
+	public void ParkingWinsWithStarsSavesTheGradeAndGoesOn()
 	{
 		Play.Start("Level1");
 		GameData.currentLevel = 1;
@@ -173,7 +173,7 @@ public class LevelTests
 	}
 
 	[Fact]
-	public void J12_TutorialShowsAtStartAndItsCloseButtonRemovesIt()
+	public void TutorialShowsAtStartAndItsCloseButtonRemovesIt()
 	{
 		Play.Start("Level1");
 		Assert.NotNull(GameObject.Find("Tutorial"));
@@ -182,7 +182,7 @@ public class LevelTests
 	}
 
 	[Fact]
-	public void J13_ArrowBlinks()
+	public void ArrowBlinks()
 	{
 		Play.Start("Level1");
 		Renderer arrow = GameObject.Find("Arrow").renderer;

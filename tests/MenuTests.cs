@@ -4,7 +4,7 @@ using Xunit;
 public class MenuTests
 {
 	[Fact]
-	public void J1_MainMenuReadsVolumesFliesInAndOpensEachScreen()
+	public void MainMenuReadsVolumesFliesInAndOpensEachScreen()
 	{
 		Play.Start();
 		PlayerPrefs.SetFloat("SoundValue", 1.5f);
@@ -29,7 +29,7 @@ public class MenuTests
 	}
 
 	[Fact]
-	public void J2_GiftBoxOpensAndShowsTextAndPictureAfterHalfItsTime()
+	public void GiftBoxOpensAndShowsTextAndPictureAfterHalfItsTime()
 	{
 		Play.Start();
 		Assert.Equal(Vector3.zero, Play.At("StartPic").localScale);
@@ -44,7 +44,7 @@ public class MenuTests
 	}
 
 	[Fact]
-	public void J3_SettingsDragSetsSavesAndReadsBackTheVolumes()
+	public void SettingsDragSetsSavesAndReadsBackTheVolumes()
 	{
 		Play.Start("Setting");
 		Play.Swipe(400, 300, 400, 0.1f);
@@ -77,7 +77,7 @@ public class MenuTests
 	}
 
 	[Fact]
-	public void J4_HelpSwipeTurnsThePageAndLightsItsDot()
+	public void HelpSwipeTurnsThePageAndLightsItsDot()
 	{
 		Play.Start("Help");
 		Play.Swipe(600, 300, 240, 0.1f);
@@ -102,7 +102,7 @@ public class MenuTests
 	}
 
 	[Fact]
-	public void J5_ChooseLevelPagesAndOpensOnlyTheFirstLevel()
+	public void ChooseLevelPagesAndOpensOnlyTheFirstLevel()
 	{
 		Play.Start("ChooseLevel");
 		Play.Do("click Button_2", "run 2.1");
@@ -135,7 +135,7 @@ public class MenuTests
 	}
 
 	[Fact]
-	public void J6_LoadingScreenLoadsTheChosenLevelWithProgressAndDots()
+	public void LoadingScreenLoadsTheChosenLevelWithProgressAndDots()
 	{
 		Play.Start("ChooseLevel");
 		Play.Do("click Button_1", "run 2.5");
