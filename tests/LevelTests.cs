@@ -119,10 +119,10 @@ public class LevelTests
 	public void RetryFromGameOverGoesThroughLoadingOnTheSixthReset()
 	{
 		Play.Start("Level1");
-		GameData.showadsdeada = 3;
+		GameData.resetsSinceAd = 3;
 		Play.Do("place Car 5 0.5 0 0", "run 0.1", "click OverRetry", "run 0.1");
 		Assert.False(Play.Printed("Scene loading"));
-		GameData.showadsdeada = 5;
+		GameData.resetsSinceAd = 5;
 		Play.Do("place Car 5 0.5 0 0", "run 0.1", "click OverRetry", "run 0.1");
 		Assert.True(Play.Printed("Scene loading"));
 	}

@@ -54,7 +54,7 @@ public class GameWinMenu : MonoBehaviour
 			grade = 0;
 		}
 		
-		if(GameData.isDebugVersioin)
+		if(GameData.isDebugVersion)
 		{
 			if(grade > PlayerPrefs.GetInt("DebugLevel"+GameData.currentLevel,-1))
 			{

@@ -14,7 +14,7 @@ public class LevelButtonControl : MonoBehaviour
 	void OnEnable()
 	{
 		level = System.Convert.ToInt32( button.name.Substring(7));
-		if(GameData.isDebugVersioin)
+		if(GameData.isDebugVersion)
 		{
 			grade = PlayerPrefs.GetInt("DebugLevel"+level.ToString(),-1);
 		}else
@@ -62,7 +62,7 @@ public class LevelButtonControl : MonoBehaviour
 			star3.spriteId = star3.GetSpriteIdByName("LightStar");
 			break;		
 		}
-		if(GameData.isDebugVersioin)
+		if(GameData.isDebugVersion)
 		{
 			SetButtonEnable(true);
 		}					

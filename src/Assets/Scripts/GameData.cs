@@ -9,7 +9,7 @@ public class GameData : MonoBehaviour
 	
 	public static bool isWin = false;
 
-	public static int showadsa =3;
+	public static int loadsSinceAd =3;
 	
 	public static GameObject loadingPlayerPrefs;
 	
@@ -19,9 +19,9 @@ public class GameData : MonoBehaviour
 	public static float bgmValue = 1.0f;
 	
 	public static bool isPC = true;
-	public static bool isDebugVersioin = false;
+	public static bool isDebugVersion = false;
 	
-	public static bool isEnglisgVersion = true;
+	public static bool isEnglishVersion = true;
 	
 	public static float gameTime = 30;
 	public static int winGold = 20;
@@ -31,7 +31,7 @@ public class GameData : MonoBehaviour
 	public static int currentLevel = 1;
 	public static int totalLevel = 20;
 	
-	public static int showadsdeada = 0;
+	public static int resetsSinceAd = 0;
 	// Use this for initialization
 	void Start () 
 	{
@@ -46,7 +46,7 @@ public class GameData : MonoBehaviour
 	
 	public static void Reset()
 	{
-		showadsdeada++;
+		resetsSinceAd++;
 		isGameOver = false;
 		isStop = false;
 		isWin = false;
@@ -62,19 +62,19 @@ public class GameData : MonoBehaviour
     {
         yield return new WaitForSeconds(waitTime);
 		changeScene.changeSceneName = "Level" + currentLevel;
-		if(currentLevel > 20)
+		if(currentLevel > totalLevel)
 			Application.LoadLevel("Chooselevel");
 		else
 		{
-			showadsa++;
-			if(showadsa >= 1)
+			loadsSinceAd++;
+			if(loadsSinceAd >= 1)
 			{
-				showadsa =0;
+				loadsSinceAd =0;
 				Application.LoadLevel("loading");
 			}
 			else
 			{
-				showadsdeada = 0;
+				resetsSinceAd = 0;
 				Application.LoadLevel("LoadLevelScene");
 			}
 		}
@@ -126,9 +126,9 @@ public class GameData : MonoBehaviour
 		}
 		
 		if(Application.systemLanguage == SystemLanguage.English)
-			isEnglisgVersion = true;
+			isEnglishVersion = true;
 		else
-			isEnglisgVersion = true;
+			isEnglishVersion = true;
 		
 		float soundPlayerPrefsValue = PlayerPrefs.GetFloat("SoundValue", 2.0f);
 		if(soundPlayerPrefsValue >=1.0f)

@@ -35,9 +35,9 @@ public class GameOverMenu : MonoBehaviour
 	void OnReSet()
 	{
 		GameData.Reset();
-		if(GameData.showadsdeada>=6)
+		if(GameData.resetsSinceAd>=6)
 		{
-			GameData.showadsdeada = 0;
+			GameData.resetsSinceAd = 0;
 			Application.LoadLevel("loading");
 		}
 		else
