@@ -30,7 +30,7 @@ public class GameWinMenu : MonoBehaviour
 	{
 		Application.LoadLevel("ChooseLevel");
 	}
-	void LoadStartSuiface ()
+	void LoadStartSurface ()
 	{
 		Application.LoadLevel("StartSurface");
 	}

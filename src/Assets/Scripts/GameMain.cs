@@ -125,7 +125,7 @@ public class GameMain : MonoBehaviour
 		}
 	}
 	
-	void OnGasDown(tk2dButton soure)
+	void OnGasDown(tk2dButton source)
 	{
 		gasButton.GetComponent<tk2dSprite>().color = new Color(1, 1, 1, 1);
 		
@@ -144,7 +144,7 @@ public class GameMain : MonoBehaviour
 		}
 	}
 	
-	void OnGasUp(tk2dButton soure)
+	void OnGasUp(tk2dButton source)
 	{
 		gasButton.GetComponent<tk2dSprite>().color = new Color(1, 1, 1, 0.6f);
 		
@@ -153,13 +153,13 @@ public class GameMain : MonoBehaviour
 	}
 	
 	
-	void OnBreakDown(tk2dButton soure)
+	void OnBreakDown(tk2dButton source)
 	{
 		carTarget.nowCarBreakToque = 100;
 		breakeButton.GetComponent<tk2dSprite>().color = new Color(1, 1, 1, 1);
 	}
 	
-	void OnBreakUp(tk2dButton soure)
+	void OnBreakUp(tk2dButton source)
 	{
 		carTarget.nowCarBreakToque = carTarget.carBreakToque;
 		breakeButton.GetComponent<tk2dSprite>().color = new Color(1, 1, 1, 0.6f);
@@ -181,10 +181,10 @@ public class GameMain : MonoBehaviour
 		if(!GameData.isStop)
 		{
 			GameData.gameTime -= Time.deltaTime;
-			int time = (int)GameData.gameTime;
-			if(time < 0)
-				time = 0;
-			Timetext.text = "Time:"+time+"s";
+			int secondsLeft = (int)GameData.gameTime;
+			if(secondsLeft < 0)
+				secondsLeft = 0;
+			Timetext.text = "Time:"+secondsLeft+"s";
 			Timetext.Commit();
 		}
 		carTarget.wfl.steerAngle = -(pan.angle/360) * carTarget.maxSteer;

@@ -29,10 +29,10 @@ public class GameOverMenu : MonoBehaviour
 	void Start ()
 	{
 		transform.localScale = new Vector3(0, 0, 1);
-		retryButton.OnClick += OnReSet;
+		retryButton.OnClick += OnReset;
 	}
 	
-	void OnReSet()
+	void OnReset()
 	{
 		GameData.Reset();
 		if(GameData.resetsSinceAd>=6)
