@@ -9,10 +9,10 @@ public class PanCtrl : MonoBehaviour {
 	Vector2 sPoint;
 	public Camera UIcamera;
 	bool isTouch = false;
-	int fId;
+	int fingerId;
 	Touch nowTouch;
 	public float backSpeed = 50.0f;
-	int fint = -1;
+	int fingerIndex = -1;
 	
 	tk2dSprite sprite;
 	void Start () {
@@ -29,22 +29,22 @@ public class PanCtrl : MonoBehaviour {
 	{
 		RaycastHit hit ;
 		Ray ray ;
-		bool albumhit =false;
-		Touch touchl;
+		bool isHit =false;
+		Touch newTouch;
 		if(isTouch == false)
 		{
 			for (int i = 0; i < Input.touchCount; i++)
 			{
-				 touchl = Input.GetTouch(i);
-				 ray = UIcamera.ScreenPointToRay(touchl.position);
-				 albumhit = collider.Raycast(ray, out hit, 100000000f);
-				if(albumhit &&touchl.phase == TouchPhase.Began )
+				 newTouch = Input.GetTouch(i);
+				 ray = UIcamera.ScreenPointToRay(newTouch.position);
+				 isHit = collider.Raycast(ray, out hit, 100000000f);
+				if(isHit &&newTouch.phase == TouchPhase.Began )
 				{
 					isTouch = true;
 					sprite.color = new Color(1f,1f,1f,1f);
-					fId = touchl.fingerId;
-					nowTouch = touchl;
-					fint = i;
+					fingerId = newTouch.fingerId;
+					nowTouch = newTouch;
+					fingerIndex = i;
 					cPoint.Set(nowTouch.position.x,nowTouch.position.y );
 					cPoint -= panCenter; 
 					sPoint = cPoint;
@@ -57,7 +57,7 @@ public class PanCtrl : MonoBehaviour {
 			for (int i = 0; i < Input.touchCount; i++)
 			{
 				Touch touch = Input.GetTouch(i);
-				if(touch.phase == TouchPhase.Ended && touch.fingerId == fId)
+				if(touch.phase == TouchPhase.Ended && touch.fingerId == fingerId)
 				{
 					isTouch = false;
 					sprite.color = new Color(1f,1f,1f,0.6f);
@@ -72,7 +72,7 @@ public class PanCtrl : MonoBehaviour {
 		{
 			foreach ( Touch temp in Input.touches)
 			{
-				if(temp.fingerId == fId)
+				if(temp.fingerId == fingerId)
 				{
 					cPoint = temp.position;					
 				}
@@ -80,10 +80,10 @@ public class PanCtrl : MonoBehaviour {
 			
 			cPoint -= panCenter; 
 			int flag =0;
-			float scp =Mathf.Atan(cPoint.y / cPoint.x );
-			float ssp = Mathf.Atan(sPoint.y / sPoint.x);
+			float currentPointAngle =Mathf.Atan(cPoint.y / cPoint.x );
+			float lastPointAngle = Mathf.Atan(sPoint.y / sPoint.x);
 			
-			if(scp >ssp)
+			if(currentPointAngle >lastPointAngle)
 			{
 				flag = 1;
 			}
