@@ -49,12 +49,9 @@ public class HelpControl : MonoBehaviour {
 	void Update () {
 		if(Application.platform == RuntimePlatform.Android)
 		{
-			if(Application.platform == RuntimePlatform.Android)
+			if( Input.GetKeyUp(KeyCode.Escape) )
 			{
-				if( Input.GetKeyUp(KeyCode.Escape) )
-				{
-					GameData.LoadStartSurface();
-				}
+				GameData.LoadStartSurface();
 			}
 		}
 		
