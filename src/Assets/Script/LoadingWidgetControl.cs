@@ -5,7 +5,7 @@ public class LoadingWidgetControl : MonoBehaviour
 	public tk2dSpriteAnimator animation1;
 	void Start ()
 	{
-		animation1.GetComponent<tk2dSpriteAnimator>().Play("Dot");
+		animation1.Play("Dot");
 	}
 	
 	void Update ()

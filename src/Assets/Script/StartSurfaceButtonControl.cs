@@ -15,14 +15,14 @@ public class StartSurfaceButtonControl : MonoBehaviour{
 	
 	}
 	public void  HidePic(){
-		animator.GetComponent<tk2dSpriteAnimator>().Stop();
+		animator.Stop();
 		t_Pic.transform.localScale = new  Vector3(0,0,0);
 		t_txt.transform.localScale = new  Vector3(0,0,0);
 	}
 	
 	public float  OpenBox(float time = 1){
 		deltaTime = time;
-		animator.GetComponent<tk2dSpriteAnimator>().Play("Open");
+		animator.Play("Open");
 		StartCoroutine(ShowPic(deltaTime));
 		return deltaTime;
 	}

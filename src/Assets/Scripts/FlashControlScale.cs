@@ -24,7 +24,7 @@ public class FlashControlScale : MonoBehaviour
 	{
 		while(true)
 		{
-			yield return new WaitForSeconds(deltaTime * 1);
+			yield return new WaitForSeconds(deltaTime);
 			Debug.Log("Loop");
 			flash();
 		}

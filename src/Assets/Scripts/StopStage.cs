@@ -34,7 +34,7 @@ public class StopStage : MonoBehaviour
 				GameData.isWin = true;
 
 				GameObject root = GameObject.Find("tk2dUIManager");
-				GameObject optionGui = ((GameObject)Instantiate(Resources.Load("Prefab/WinMenu")));
+				GameObject optionGui = (GameObject)Instantiate(Resources.Load("Prefab/WinMenu"));
 				optionGui.transform.parent = root.transform;
 			}
 		}

@@ -29,7 +29,7 @@ using UnityEngine;
      
     	void Start() { 
      
-          gameObject.transform.parent.transform.parent.transform.parent.transform.parent.name = "housead"; 
+          transform.parent.parent.parent.parent.name = "housead"; 
             StartCoroutine(loadbanner()); 
      
         } 
@@ -51,23 +51,16 @@ using UnityEngine;
             yield break; 
           } 
      
-          bannerurl = arr[1].ToString(); 
-          www = new WWW(arr[2].ToString()); 
+          bannerurl = arr[1]; 
+          www = new WWW(arr[2]); 
           bannerimg = new Texture2D(300, 250, TextureFormat.RGB24,false);    
           yield return www; 
           www.LoadImageIntoTexture(bannerimg); 
      
           print("start " + Screen.width); 
      
-          float ratioscale = 1; 
          newObjectWidth = bwidth; 
          newObjectHeight = bheight; 
-     
-    		Vector3 scale = new Vector3(
-    			Screen.width / 800, 
-    			Screen.height / 600, 
-    			1
-    		); 
      
           loadedinfo = true; 
      
